@@ -364,6 +364,9 @@ public class ObjectsHandler : MonoBehaviour
 		case eOBJECT_TYPE.PUMPKIN:
 				l_prefabToLoad = mp_Pumpkin;
 				break;
+		case eOBJECT_TYPE.CABBAGE:
+				l_prefabToLoad = mp_Cabbage;
+				break;
 		case eOBJECT_TYPE.BARREL:
 				l_prefabToLoad = mp_Barrel;
 				break;

@@ -151,9 +151,10 @@ public static class Scenes
 			GUITexture texture = go.guiTexture;
 			Animator animator = go.GetComponent<Animator>();
 			AudioSource sound = go.GetComponent<AudioSource>();
+			Renderer renderer = go.renderer;
 			if (text) line += " text \"" + text.text + "\"";
 			if (texture) line += " texture " + (texture.texture ? texture.texture.name + " " : "") + (texture.enabled ? "on" : "off");
-			if (go.renderer) line += " renderer " + (go.renderer.enabled ? "on" : "off");
+			if (renderer) line += " renderer " + (renderer.enabled ? "on" : "off");
 			if (animator) line += " IdelNo " + animator.GetInteger("IdelNo");
 			if (sound) line += " sound " + (sound.isPlaying ? "playing" : "off");
 			Console.WriteLine(line);

@@ -78,11 +78,9 @@ namespace UnityEngine
 				float ex = MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
 				float ey = MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
 				float ez = MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
-				return new Vector3(Wrap(ex * Degrees), Wrap(ey * Degrees), Wrap(ez * Degrees));
+				return new Vector3(Mathf.Repeat(ex * Degrees, 360), Mathf.Repeat(ey * Degrees, 360), Mathf.Repeat(ez * Degrees, 360));
 			}
 		}
-
-		static float Wrap(float degrees) { return (degrees % 360 + 360) % 360; }
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
@@ -110,12 +108,14 @@ namespace UnityEngine
 	{
 		internal static float Clamp01(float t) { return Math.Clamp(t, 0f, 1f); }
 
+		internal static float Repeat(float t, float length) { return (t % length + length) % length; }
+
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 
 		// Takes the short way round.
 		public static float LerpAngle(float a, float b, float t)
 		{
-			float delta = ((b - a) % 360 + 360) % 360;
+			float delta = Repeat(b - a, 360);
 			if (delta > 180) delta -= 360;
 			return a + delta * Clamp01(t);
 		}

@@ -37,6 +37,7 @@ public class GoatHeadAnimationHandler : MonoBehaviour {
 
     public void EnableAnimator()
     {
+        CancelInvoke("disbleRenderer");
         gameObject.renderer.enabled = true;
         m_Animator.enabled = true;
         Invoke("enableAniamtions", 0.3f);

@@ -38,6 +38,7 @@ public class GoatHeadAnimationHandlerLoading : MonoBehaviour
 	
 	public void EnableAnimator()
 	{
+		CancelInvoke("disbleRenderer");
 		gameObject.renderer.enabled = true;
 		m_Animator.enabled = true;
 		Invoke("enableAniamtions", 0.3f);

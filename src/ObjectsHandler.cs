@@ -245,7 +245,7 @@ public class ObjectsHandler : MonoBehaviour
 			return;
 		}
 		
-		print(gameObject.name);
+		print(l_ObjectRecreationClass.mg_RefObject.name);
 
 		Destroy(l_ObjectRecreationClass.mg_RefObject);
 	}
@@ -504,7 +504,7 @@ public class ObjectsHandler : MonoBehaviour
 /// <summary>
 /// Plain data record for one queued rebuild.
 /// </summary>
-class ObjectRecreationClass : ObjectsHandler
+class ObjectRecreationClass
 {
 	public GameObject 	mg_RefObject 			= null;
 	public eOBJECT_TYPE mObjectType				= eOBJECT_TYPE.NONE;

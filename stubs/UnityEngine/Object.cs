@@ -187,6 +187,11 @@ namespace UnityEngine
 			Engine.s_Invokes.Add((this, methodName, Time.time + time));
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Engine.s_Invokes.RemoveAll(invoke => invoke.behaviour == this && invoke.method == methodName);
+		}
+
 		internal override Component Copy()
 		{
 			MonoBehaviour copy = (MonoBehaviour)base.Copy();

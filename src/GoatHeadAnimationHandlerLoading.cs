@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Same show and hide timing as the menu head, without the page check or sound.
+/// </summary>
 public class GoatHeadAnimationHandlerLoading : MonoBehaviour
 {
-	/// <summary>
-	/// Same show and hide timing as the menu head, without the page check or sound.
-	/// </summary>
 	private Animator m_Animator;
 
 	void Awake()
